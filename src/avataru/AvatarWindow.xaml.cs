@@ -7,6 +7,7 @@ using Solredex.CC.MetroApi;
 using Solredex.CC.PromptAppWindow;
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -94,10 +95,27 @@ namespace Solredex.CC.AvatarUploadWindow
             { }
         }
 
-        private void bnt_Determine_Click(object sender, RoutedEventArgs e)
+        private async void bnt_Determine_Click(object sender, RoutedEventArgs e)
         {
             this.bnt_Determine.IsEnabled = false;
             var bor_Background =this.bor_Large.Background;
+            byte[] avatorImage = ImageConvert.BrushToPngByte(bor_Background, (int)this.bor_Large.Width, (int)this.bor_Large.Height);
+            UserInfo userInfo = AppStaticData.CurrentUserInfo;
+            ResultBase result = await Task.Run(() => UserApi.UploadAvatar(userInfo.UserId, avatorImage));
+
+            if (result.Success)
+            {
+                userInfo.AvatorImage = avatorImage;
+                this.Close();
+            }
+            else
+            {
+                WarningWindow warning = new WarningWindow();
+                warning.SetWarningText(result.Message);
+                warning.Owner = this;
+                warning.ShowDialog();
+                this.bnt_Determine.IsEnabled = true;
+            }
         }
 
         private void bnt_Cancel_Click(object sender, RoutedEventArgs e)

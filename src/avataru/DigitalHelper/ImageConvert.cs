@@ -39,6 +39,27 @@ namespace Solredex.CC.DigitalHelper
             return ByteToBitmapImage(File.ReadAllBytes(path));
         }
 
+        /// <summary>
+        /// 按给定大小画出画刷，转为 PNG 字节
+        /// </summary>
+        public static byte[] BrushToPngByte(Brush brush, int width, int height)
+        {
+            DrawingVisual visual = new DrawingVisual();
+            using (DrawingContext context = visual.RenderOpen())
+            {
+                context.DrawRectangle(brush, null, new Rect(0, 0, width, height));
+            }
+            RenderTargetBitmap bitmap = new RenderTargetBitmap(width, height, 96, 96, PixelFormats.Pbgra32);
+            bitmap.Render(visual);
+            PngBitmapEncoder encoder = new PngBitmapEncoder();
+            encoder.Frames.Add(BitmapFrame.Create(bitmap));
+            using (MemoryStream stream = new MemoryStream())
+            {
+                encoder.Save(stream);
+                return stream.ToArray();
+            }
+        }
+
         private static BitmapImage ByteToBitmapImage(byte[] bytes)
         {
             BitmapImage image = new BitmapImage();
