@@ -32,8 +32,7 @@ namespace Solredex.CC.AvatarUploadWindow
             #region 窗体ICON设置
             System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
             Solredex.CC.AppResource.Properties.Resources.Logo.Save(memoryStream);
-            System.Windows.Window window = this as System.Windows.Window;
-            ImageConvert.SetWindowIcon(window, memoryStream);
+            ImageConvert.SetWindowIcon(this, memoryStream);
             #endregion
 
             #region 绑定当前用户头像
