@@ -97,8 +97,7 @@ namespace Solredex.CC.AvatarUploadWindow
         private async void bnt_Determine_Click(object sender, RoutedEventArgs e)
         {
             this.bnt_Determine.IsEnabled = false;
-            var bor_Background =this.bor_Large.Background;
-            byte[] avatorImage = ImageConvert.BrushToPngByte(bor_Background, (int)this.bor_Large.Width, (int)this.bor_Large.Height);
+            byte[] avatorImage = ImageConvert.BrushToPngByte(this.bor_Large.Background, (int)this.bor_Large.Width, (int)this.bor_Large.Height);
             UserInfo userInfo = AppStaticData.CurrentUserInfo;
             ResultBase result = await Task.Run(() => UserApi.UploadAvatar(userInfo.UserId, avatorImage));
 
